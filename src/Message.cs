@@ -37,11 +37,11 @@ namespace OverlayMsgLib
 		public static void SendMessage (string msg, int port)
 		{
 			try {
-				Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-				// Encoding.Unicode is UTF-16 little-endian, so the receiver must decode the same
-				// way. A port outside 0 to 65535 makes IPEndPoint throw, which the dialog reports.
-				socket.SendTo(Encoding.Unicode.GetBytes(msg), new IPEndPoint(IPAddress.Loopback, port));
-				socket.Close();
+				using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp)) {
+					// Encoding.Unicode is UTF-16 little-endian, so the receiver must decode the same
+					// way. A port outside 0 to 65535 makes IPEndPoint throw, which the dialog reports.
+					socket.SendTo(Encoding.Unicode.GetBytes(msg), new IPEndPoint(IPAddress.Loopback, port));
+				}
 			}
 			catch (Exception e) {
 				// Sending messages should be non-critical, but for debugging,
